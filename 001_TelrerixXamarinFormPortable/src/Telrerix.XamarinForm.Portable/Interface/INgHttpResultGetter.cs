@@ -1,0 +1,11 @@
+using Telrerix.Util;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace Telrerix.XamarinForm.Portable.Interface
+{
+    public interface INgHttpResultGetter
+    {
+        Task<string> Get(string url);
+    }
+}

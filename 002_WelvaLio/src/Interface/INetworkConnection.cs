@@ -1,0 +1,7 @@
+namespace WelvaLio.Interface
+{
+    public interface INetworkConnection
+    {
+        bool IsConnected();
+    }
+}

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace WelvaLio.Renderer
+{
+    public class CNavMasterDetailPage : MasterDetailPage
+    {
+    }
+}
