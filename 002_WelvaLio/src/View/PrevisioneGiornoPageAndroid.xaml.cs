@@ -1,6 +1,5 @@
 using WelvaLio.Model;
 using WelvaLio.Renderer;
-using WelvaLio.Utils;
 using WelvaLio.ViewModel;
 using System;
 using System.Collections.Specialized;

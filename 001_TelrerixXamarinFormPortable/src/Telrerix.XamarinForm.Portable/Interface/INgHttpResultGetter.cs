@@ -1,4 +1,4 @@
-using Telrerix.Util;
+using Ng.Util;
 using System.Net.Http;
 using System.Threading.Tasks;
 

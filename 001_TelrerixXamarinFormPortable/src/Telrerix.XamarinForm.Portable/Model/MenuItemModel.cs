@@ -1,4 +1,4 @@
-using Telrerix.Util;
+using Ng.Util;
 
 namespace Telrerix.XamarinForm.Portable.Model
 {

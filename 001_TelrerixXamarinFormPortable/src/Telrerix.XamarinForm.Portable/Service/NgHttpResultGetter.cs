@@ -1,7 +1,7 @@
 using Telrerix.XamarinForm.Portable.Interface;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Telrerix.Util;
+using Ng.Util;
 using ModernHttpClient;
 
 namespace Telrerix.XamarinForm.Portable.Service

@@ -1,6 +1,6 @@
 using System;
 using Telrerix.XamarinForm.Portable.Interface;
-using Telrerix.Util;
+using Ng.Util;
 
 namespace Telrerix.XamarinForm.Portable.Service
 {

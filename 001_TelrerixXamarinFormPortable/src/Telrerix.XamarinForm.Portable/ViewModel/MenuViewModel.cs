@@ -1,5 +1,5 @@
 using Telrerix.XamarinForm.Portable.Model;
-using Telrerix.Util;
+using Ng.Util;
 using System.Collections.ObjectModel;
 
 namespace Telrerix.XamarinForm.Portable.ViewModel

@@ -2,15 +2,10 @@ using System;
 using System.Linq;
 using Xamarin.Forms;
 using Connectivity.Plugin;
-using WelvaLio.Resources;
 using WelvaLio.Interface;
 using WelvaLio.ViewModel;
 using WelvaLio.View;
-using WelvaLio.Config;
-using WelvaLio.GeoLocation;
 using WelvaLio.Patch;
-using WelvaLio.Graph;
-using WelvaLio.Utils;
 
 namespace WelvaLio
 {

@@ -1,11 +1,6 @@
 using System;
 using Xamarin.Forms;
 using WelvaLio.ViewModel;
-using WelvaLio.Utils;
-using Ng.Utility;
-using WelvaLio.GeoLocation;
-using WelvaLio.Settings;
-using WelvaLio.Resources;
 
 namespace WelvaLio.View
 {

@@ -1,6 +1,5 @@
 using Connectivity.Plugin;
 using Telrerix.XamarinForm.Portable.Model;
-using WelvaLio.Helper;
 using WelvaLio.Renderer;
 using WelvaLio.ViewModel;
 using Xamarin.Forms;

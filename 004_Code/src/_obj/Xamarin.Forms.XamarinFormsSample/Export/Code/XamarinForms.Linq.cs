@@ -1,10 +1,6 @@
 using System;
 
-using Android.Content;
-using Android.OS;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 
 using Com.Telerik.Android.Common;
 using Com.Telerik.Android.Common.Math;

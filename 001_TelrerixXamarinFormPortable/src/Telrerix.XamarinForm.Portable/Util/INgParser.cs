@@ -1,0 +1,7 @@
+namespace Ng.Util
+{
+    public interface INgParser<T>
+    {
+        T Parse(string xmlSerialized);
+    }
+}
