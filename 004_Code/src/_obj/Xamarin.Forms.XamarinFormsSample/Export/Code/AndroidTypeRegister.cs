@@ -55,7 +55,7 @@ namespace Telerik.XamarinForms.Common.Android
 				return ((Java.Lang.Boolean)value).BooleanValue();
 
 			if (value is Java.Lang.Byte)
-				return (byte)((Java.Lang.Byte)value).IntValue();
+				return (sbyte)((Java.Lang.Byte)value).IntValue();
 
 			if (value is Java.Lang.Integer)
 				return ((Java.Lang.Integer)value).IntValue();
