@@ -31,7 +31,7 @@ namespace WelvaLio.Patch
                 if (App.SharedPreference.Read("city_selected").CompareTo("Castelnuovo Nè Monti") == 0) App.SharedPreference.Create("city_selected", "Castelnovo ne' Monti");
                 if (App.SharedPreference.Read("city_selected").CompareTo("Castrocaro Terra Del Sole") == 0) App.SharedPreference.Create("city_selected", "Castrocaro Terme e Terra del Sole");
                 if (App.SharedPreference.Read("city_selected").CompareTo("Castronuovo Di Sicilia") == 0) App.SharedPreference.Create("city_selected", "Castronovo di Sicilia");
-                if (App.SharedPreference.Read("city_selected").CompareTo("Cefalà Diana") == 0) App.SharedPreference.Create("city_selected", "Cefalà  Diana");
+                if (App.SharedPreference.Read("city_selected").CompareTo("Cefalà  Diana") == 0) App.SharedPreference.Create("city_selected", "Cefalà Diana");
                 if (App.SharedPreference.Read("city_selected").CompareTo("Ceglie Messapico") == 0) App.SharedPreference.Create("city_selected", "Ceglie Messapica");
                 if (App.SharedPreference.Read("city_selected").CompareTo("Cerreto Langhe") == 0) App.SharedPreference.Create("city_selected", "Cerretto Langhe");
                 if (App.SharedPreference.Read("city_selected").CompareTo("Cerrina") == 0) App.SharedPreference.Create("city_selected", "Cerrina Monferrato");
