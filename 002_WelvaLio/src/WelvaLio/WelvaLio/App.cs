@@ -133,11 +133,11 @@ namespace WelvaLio
 					SharedPreference.Create("MainPage", "BusyIndicatorPage");
 					Navigate();
 				} else {
+					PrevisionePreferenzaViewModel.LoadData();
 					var navigationPage = new NavigationPage(new PrevisionePreferenzaPage()) {
 						BarBackgroundColor = Color.FromHex("#444444")
 					};
 					MainPage = navigationPage;
-					PrevisionePreferenzaViewModel.LoadData();
 					SharedPreference.Create("MainPage", "PrevisionePreferenzaPage");
 				}
 			} else {
