@@ -76,7 +76,7 @@ namespace WelvaLio.ViewModel
 
                     if (Text[0].ToString().ToLower().CompareTo(listSearch[i].Key) == 0)
                     {
-                        SelectedItems = listSearch[i].Values;
+                        SelectedItems = new ObservableCollection<LocationModel>(listSearch[i].Values);
                         
                         break;
                     }
