@@ -323,6 +323,7 @@ namespace WelvaLio.ViewModel
 
             App.SharedPreference.Delete("sender");
             await App.PrevisioneGiornoViewModel.LoadData(position);
+            App.SharedPreference.Create("sender", "PrevisioneGiornoViewModel");
 
             IsBusy = false;
             RefreshCommand.ChangeCanExecute();
