@@ -15,7 +15,7 @@ namespace WelvaLio.Tests
     {
         static Server server;
 
-        public static Phone Start(string preferences = null, TargetPlatform platform = TargetPlatform.Android)
+        public static Phone Start(string preferences = null, TargetPlatform platform = TargetPlatform.Android, bool connected = true)
         {
             if (server == null)
             {
@@ -24,6 +24,8 @@ namespace WelvaLio.Tests
             }
             foreach (var setting in new[] { "WELVALIO_CONNECTED", "WELVALIO_POSITION", "WELVALIO_LOCATION_PERMISSION" })
                 Environment.SetEnvironmentVariable(setting, null);
+            if (!connected)
+                Environment.SetEnvironmentVariable("WELVALIO_CONNECTED", "false");
             var path = Preferences.Fresh();
             if (preferences != null)
                 File.WriteAllText(path, preferences);
