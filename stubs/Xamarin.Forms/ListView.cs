@@ -57,24 +57,12 @@ namespace Xamarin.Forms
 
     public class ItemTappedEventArgs : EventArgs
     {
-        public ItemTappedEventArgs(object group, object item)
+        public ItemTappedEventArgs(object item)
         {
-            Group = group;
             Item = item;
         }
 
-        public object Group { get; }
         public object Item { get; }
-    }
-
-    public class SelectedItemChangedEventArgs : EventArgs
-    {
-        public SelectedItemChangedEventArgs(object selectedItem)
-        {
-            SelectedItem = selectedItem;
-        }
-
-        public object SelectedItem { get; }
     }
 
     public class ListView : View
@@ -89,17 +77,8 @@ namespace Xamarin.Forms
         public IEnumerable ItemsSource { get => Get<IEnumerable>(); set => Set(value); }
         public DataTemplate ItemTemplate { get => Get<DataTemplate>(); set => Set(value); }
 
-        public object SelectedItem
-        {
-            get { return Get<object>(); }
-            set
-            {
-                if (Set(value))
-                    ItemSelected?.Invoke(this, new SelectedItemChangedEventArgs(value));
-            }
-        }
+        public object SelectedItem { get => Get<object>(); set => Set(value); }
 
-        public event EventHandler<SelectedItemChangedEventArgs> ItemSelected;
         public event EventHandler<ItemTappedEventArgs> ItemTapped;
 
         // The cells for the items now in ItemsSource.
@@ -113,7 +92,7 @@ namespace Xamarin.Forms
         {
             var item = Cells[index].BindingContext;
             SelectedItem = item;
-            ItemTapped?.Invoke(this, new ItemTappedEventArgs(null, item));
+            ItemTapped?.Invoke(this, new ItemTappedEventArgs(item));
         }
     }
 

@@ -191,12 +191,6 @@ namespace Xamarin.Forms
         public View Content { get => Get<View>(); set => SetChild(value); }
     }
 
-    [ContentProperty("Content")]
-    public class ContentView : View
-    {
-        public View Content { get => Get<View>(); set => SetChild(value); }
-    }
-
     public abstract class GestureRecognizer : Element
     {
     }
