@@ -14,6 +14,7 @@ namespace WelvaLio.Tests
         public static string Fresh()
         {
             var path = Path.Combine(Path.GetTempPath(), "welvalio-tests", Guid.NewGuid() + ".json");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             Environment.SetEnvironmentVariable("WELVALIO_PREFERENCES", path);
             App.SharedPreference = new SharedPreference();
             return path;
