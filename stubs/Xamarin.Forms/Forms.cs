@@ -82,12 +82,13 @@ namespace Xamarin.Forms
             long quietSince = 0;
             while (true)
             {
+                // Read before the queue: work that ends by posting to the main thread is then either still busy or queued.
+                bool working = (busy != null && busy()) || (mainThread.Operations > 0 && Alerts.Count == 0);
                 if (mainThread.RunOne())
                 {
                     quietSince = clock.ElapsedMilliseconds;
                     continue;
                 }
-                bool working = (busy != null && busy()) || (mainThread.Operations > 0 && Alerts.Count == 0);
                 if (working)
                     quietSince = clock.ElapsedMilliseconds;
                 else if (clock.ElapsedMilliseconds - quietSince >= quietMilliseconds)
