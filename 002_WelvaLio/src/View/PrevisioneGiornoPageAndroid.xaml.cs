@@ -24,7 +24,7 @@ namespace WelvaLio.View
             {
                 try
                 {
-                    App.Navigation.PopModalAsync();
+                    App.Navigation.PopAsync();
                 }
                 catch (InvalidOperationException)
                 {

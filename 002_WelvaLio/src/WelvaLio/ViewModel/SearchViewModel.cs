@@ -59,7 +59,7 @@ namespace WelvaLio.ViewModel
 
         public void ExecuteBackCommand()
         {
-            App.Navigation.PopModalAsync();
+            App.Navigation.PopAsync();
         }
 
         public void Filter(string Text)

@@ -22,7 +22,7 @@ namespace WelvaLio.View
                 {
                     try
                     {
-                        App.Navigation.PopModalAsync();
+                        App.Navigation.PopAsync();
                     }
                     catch (InvalidOperationException)
                     { }
