@@ -27,18 +27,6 @@ namespace WelvaLio.View
 
             list.ItemsSource = Items;
 
-            MessagingCenter.Subscribe<PrevisionePreferenzaViewModel>(this, "nogps",
-            (sender) =>
-            {
-                DisplayAlert("Attenzione!", "Attivare la geolocalizzazione.", "ok");
-            }
-                );
-            MessagingCenter.Subscribe<PrevisionePreferenzaViewModel>(this, "nodata",
-            (sender) =>
-            {
-                DisplayAlert("Attenzione!", "Attivare la connessione  dati.", "ok");
-            }
-            );
             drawer.DrawerTransitionType = SideDrawerTransitionType.Fade;
             drawer.DrawerLength = App.ScreenWidth / 2;
             App.PreferenzaMenuViewModel.LoadData();
@@ -110,6 +98,18 @@ namespace WelvaLio.View
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            MessagingCenter.Subscribe<PrevisionePreferenzaViewModel>(this, "nogps",
+            (sender) =>
+            {
+                DisplayAlert("Attenzione!", "Attivare la geolocalizzazione.", "ok");
+            }
+                );
+            MessagingCenter.Subscribe<PrevisionePreferenzaViewModel>(this, "nodata",
+            (sender) =>
+            {
+                DisplayAlert("Attenzione!", "Attivare la connessione  dati.", "ok");
+            }
+            );
             MessagingCenter.Subscribe<PrevisionePreferenzaViewModel>(this, "PreferenceGoToSearch",
             (sender) =>
             {
