@@ -15,26 +15,6 @@ namespace WelvaLio.View
         {
             InitializeComponent();
             BindingContext = App.SearchViewModel;
-
-            MessagingCenter.Subscribe<PrevisionePreferenzaViewModel>(this, "SearchGoToPreference",
-            (sender) =>
-            {
-                try
-                {
-                    App.Navigation.PopAsync();
-                }
-                catch (InvalidOperationException)
-                {
-
-                }
-                catch (ArgumentException)
-                {
-
-                }
-                App.Navigation.PushAsync(new PrevisionePreferenzaPage());
-                GC.Collect();
-            }
-                );
         }
         void OnMenuClick(object sender, EventArgs e)
         {
@@ -71,6 +51,7 @@ namespace WelvaLio.View
         }
         void PrevisioniPreferenzeClicked(object sender, EventArgs e)
         {
+            App.SharedPreference.Create("sender", "SearchPage");
             App.PrevisionePreferenzaViewModel.LoadData();
         }
 
@@ -90,6 +71,30 @@ namespace WelvaLio.View
                     await DisplayAlert("Attenzione!", "Attivare la connessione  dati.", "ok");
                 }
             }
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            MessagingCenter.Subscribe<PrevisionePreferenzaViewModel>(this, "SearchGoToPreference",
+            (sender) =>
+            {
+                try
+                {
+                    App.Navigation.PopAsync();
+                }
+                catch (InvalidOperationException)
+                {
+
+                }
+                catch (ArgumentException)
+                {
+
+                }
+                App.Navigation.PushAsync(new PrevisionePreferenzaPage());
+                GC.Collect();
+            }
+                );
         }
 
         protected override void OnDisappearing()
