@@ -63,6 +63,29 @@ namespace WelvaLio.Tests
             Assert.Equal(new[] { "Milano", "Roma" }, phone.Items("list", "City"));
         }
 
+        [Fact]
+        public void FavouritesShownAgainStillAlertWithoutGps()
+        {
+            var phone = Phones.Start();
+            phone.Run("tap Cerca");
+            phone.Run("back");
+            phone.Run("tap GPS");
+
+            Assert.Equal("Attivare la geolocalizzazione.", phone.Alerts.Single().Message);
+        }
+
+        [Theory]
+        [InlineData("Chiudi")]
+        [InlineData("Le mie località")]
+        public void SearchToolbarGoesBackToTheFavourites(string item)
+        {
+            var phone = Phones.Start();
+            phone.Run("tap Cerca");
+            phone.Run("tap " + item);
+
+            Assert.IsType<PrevisionePreferenzaPage>(phone.CurrentPage);
+        }
+
         [Theory]
         [InlineData(TargetPlatform.Android, "Android")]
         [InlineData(TargetPlatform.iOS, "iOS")]

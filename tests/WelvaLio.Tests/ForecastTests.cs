@@ -122,6 +122,33 @@ namespace WelvaLio.Tests
             Assert.IsType(dayPage, phone.CurrentPage);
         }
 
+        [Theory]
+        [InlineData(TargetPlatform.Android)]
+        [InlineData(TargetPlatform.iOS)]
+        public void SettimanaGoesBackFromTheDayToTheWeek(TargetPlatform platform)
+        {
+            var phone = Phones.Start(Roma, platform);
+            phone.Run("tap TomorrowGridDay2");
+            phone.Run("tap Settimana");
+
+            Assert.IsType<PrevisioneSettimanaPage>(phone.CurrentPage);
+            Assert.Single(App.Navigation.NavigationStack);
+        }
+
+        [Fact]
+        public void SearchOpenedAgainFromTheWeekStillGoesToTheFavourites()
+        {
+            var phone = Phones.Start(Roma);
+            phone.Run("tap Menu");
+            phone.Run("tap Ricerca");
+            phone.Run("back");
+            phone.Run("tap Menu");
+            phone.Run("tap Ricerca");
+            phone.Run("tap Preferiti");
+
+            Assert.IsType<PrevisionePreferenzaPage>(phone.CurrentPage);
+        }
+
         [Fact]
         public void RefreshReloadsTheDayAndTheWeekStillOpensDays()
         {
