@@ -23,7 +23,7 @@ namespace ModernHttpClient
         {
             Interlocked.Increment(ref pendingRequests);
             var caller = new TaskCompletionSource<HttpResponseMessage>();
-            Task.Run(async () =>
+            Action start = () => Task.Run(async () =>
             {
                 try
                 {
@@ -40,6 +40,11 @@ namespace ModernHttpClient
                     Interlocked.Decrement(ref pendingRequests);
                 }
             });
+            var context = SynchronizationContext.Current;
+            if (context == null)
+                start();
+            else
+                context.Post(state => start(), null);
             return caller.Task;
         }
     }
