@@ -138,7 +138,7 @@ namespace WelvaLio.Platform
                 toolbarItem.Activate();
                 return;
             }
-            var target = Find(name, t => true);
+            var target = Find(name, t => !(t.Element is SearchBar));
             var view = target.Element as View;
             if (target.Item >= 0)
                 TapItem(target);
