@@ -133,6 +133,12 @@ namespace WelvaLio.Tests
 
             Assert.IsType<PrevisioneSettimanaPage>(phone.CurrentPage);
             Assert.Single(App.Navigation.NavigationStack);
+
+            phone.Run("tap TomorrowGridDay2");
+            phone.Run("tap WeekList 3");
+            phone.Run("back");
+            phone.Run("tap Settimana");
+            Assert.IsType<PrevisioneSettimanaPage>(phone.CurrentPage);
         }
 
         [Fact]

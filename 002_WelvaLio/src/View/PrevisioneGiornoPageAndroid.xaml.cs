@@ -20,26 +20,6 @@ namespace WelvaLio.View
             BindingContext = App.PrevisioneGiornoViewModel;
             App.PrevisioneGiornoViewModel.PrevisioniMode = true;
             WeekList.LayoutDefinition.VerticalItemSpacing = 3;
-            MessagingCenter.Subscribe<PrevisioneGiornoViewModel>(this, "DayGoToWeek", (sender) =>
-            {
-                try
-                {
-                    App.Navigation.PopAsync();
-                }
-                catch (InvalidOperationException)
-                {
-                }
-                catch (ArgumentException)
-                {
-                }
-                if (Xamarin.Forms.Device.OS == Xamarin.Forms.TargetPlatform.iOS)
-                {
-                    Task.Delay(1000);
-
-                }
-                GC.Collect();
-
-            });
 
         }
          void switcher_Toggled(object sender, EventArgs e)
@@ -150,6 +130,31 @@ namespace WelvaLio.View
             return true;
         }
 
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            MessagingCenter.Subscribe<PrevisioneGiornoViewModel>(this, "DayGoToWeek", async (sender) =>
+            {
+                try
+                {
+                    App.Navigation.PopAsync();
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                catch (ArgumentException)
+                {
+                }
+                if (Xamarin.Forms.Device.OS == Xamarin.Forms.TargetPlatform.iOS)
+                {
+                    await Task.Delay(1000);
+
+                }
+                GC.Collect();
+
+            });
+        }
 
         protected override void OnDisappearing()
         {

@@ -204,6 +204,7 @@ namespace WelvaLio.View
 			MessagingCenter.Unsubscribe<PrevisioneOraViewModel>(this, "DayGoToHour");
 			MessagingCenter.Unsubscribe<PrevisioneGraphViewModel>(this, "DayGoToGraph");
 			MessagingCenter.Unsubscribe<PrevisioneSettimanaViewModel>(this, "PreferenceGoToWeek");
+			MessagingCenter.Unsubscribe<PrevisioneSettimanaViewModel>(this, "AppGoToWeek");
 		}
     }
 }

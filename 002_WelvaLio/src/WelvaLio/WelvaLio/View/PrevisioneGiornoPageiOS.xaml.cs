@@ -17,24 +17,6 @@ namespace WelvaLio.View
             InitializeComponent();
             BindingContext = App.PrevisioneGiornoViewModel;
             App.PrevisioneGiornoViewModel.PrevisioniMode = true;
-            MessagingCenter.Subscribe<PrevisioneGiornoViewModel>(this, "DayGoToWeek",
-                (sender) =>
-                {
-                    try
-                    {
-                        App.Navigation.PopAsync();
-                    }
-                    catch (InvalidOperationException)
-                    { }
-                    catch (ArgumentException)
-                    {}
-
-                    if (Device.OS == TargetPlatform.iOS)
-                    {
-                        Task.Delay(1000);
-                    }
-                    GC.Collect();
-                });
         }
         private void switcher_Toggled(object sender, EventArgs e)
         {
@@ -122,6 +104,29 @@ namespace WelvaLio.View
             }
             GC.Collect();
             return true;
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            MessagingCenter.Subscribe<PrevisioneGiornoViewModel>(this, "DayGoToWeek",
+                async (sender) =>
+                {
+                    try
+                    {
+                        App.Navigation.PopAsync();
+                    }
+                    catch (InvalidOperationException)
+                    { }
+                    catch (ArgumentException)
+                    {}
+
+                    if (Device.OS == TargetPlatform.iOS)
+                    {
+                        await Task.Delay(1000);
+                    }
+                    GC.Collect();
+                });
         }
 
         protected override void OnDisappearing()

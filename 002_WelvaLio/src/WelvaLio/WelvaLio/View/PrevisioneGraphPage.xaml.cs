@@ -10,20 +10,6 @@ namespace WelvaLio.View
         {
             InitializeComponent();
             BindingContext = App.PrevisioneGraphViewModel;
-            MessagingCenter.Subscribe<PrevisioneGraphViewModel>(this, "GraphGoToDay",
-                    (sender) =>
-                    {
-                       
-                        try { 
-                        
-                            App.Navigation.PopAsync();
-                            App.Navigation.PopAsync();
-                        }
-                        catch (InvalidOperationException)
-                        { }
-                        catch (ArgumentException)
-                        { }
-                    });
 
         }
 
@@ -40,6 +26,25 @@ namespace WelvaLio.View
             { }
             GC.Collect();
             return true;
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            MessagingCenter.Subscribe<PrevisioneGraphViewModel>(this, "GraphGoToDay",
+                    (sender) =>
+                    {
+                       
+                        try { 
+                        
+                            App.Navigation.PopAsync();
+                            App.Navigation.PopAsync();
+                        }
+                        catch (InvalidOperationException)
+                        { }
+                        catch (ArgumentException)
+                        { }
+                    });
         }
 
         protected override void OnDisappearing()

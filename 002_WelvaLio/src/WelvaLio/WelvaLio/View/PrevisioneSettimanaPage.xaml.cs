@@ -21,12 +21,12 @@ namespace WelvaLio.View
             TodayGrid.BindingContext = App.PrevisioneSettimanaTodayViewModel;
 
             TapGestureRecognizer todayGridTapGestureRecognizer = new TapGestureRecognizer() { NumberOfTapsRequired = 1 };
-            todayGridTapGestureRecognizer.TappedCallback = (sender, args) =>
+            todayGridTapGestureRecognizer.TappedCallback = async (sender, args) =>
             {
 				if (CrossConnectivity.Current.IsConnected)
 				{
-					TodayGrid.FadeTo(0.8, 200);
-					TodayGrid.FadeTo(1, 200);
+					await TodayGrid.FadeTo(0.8, 200);
+					await TodayGrid.FadeTo(1, 200);
 					Device.BeginInvokeOnMainThread(() => App.Navigation.PushAsync(new BusyIndicatorPage()));
 					
 					App.SharedPreference.Create(
