@@ -29,6 +29,8 @@ namespace WelvaLio.Tests
 
             phone.Run("type SearchBar rom");
             Assert.Equal(new[] { "Roma" }, phone.Items("results", "City"));
+            phone.CurrentPage.FindByName<SearchBar>("SearchBar").Text = "ro";
+            Assert.Equal(5, phone.Items("results", "City").Length);
 
             phone.Run("type SearchBar r");
             Assert.Equal(17, phone.Items("results", "City").Length);

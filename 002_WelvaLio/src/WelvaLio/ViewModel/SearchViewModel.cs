@@ -71,6 +71,7 @@ namespace WelvaLio.ViewModel
             }
             if (Text.Length == 1)
             {
+                SelectedItems = new ObservableCollection<LocationModel>();
                 for (int i = 0; i < listSearch.Count; i++)
                 {
 
@@ -84,6 +85,7 @@ namespace WelvaLio.ViewModel
             }
             if (Text.Length >= 2)
             {
+                Filter(Text.Substring(0, 1));
                 if (SelectedItems.Count > 0)
                 {
                     var filteredList = new ObservableCollection<LocationModel>();
