@@ -166,6 +166,9 @@ namespace WelvaLio.Tests
             Assert.IsType<PrevisioneGiornoPageAndroid>(phone.CurrentPage);
             Assert.NotSame(before, App.PrevisioneGiornoViewModel.Previsione1h);
             Assert.Equal(24, App.PrevisioneGiornoViewModel.Previsione1h.Count);
+            phone.Run("toggle switcher");
+            phone.Run("tap Aggiorna");
+            Assert.Equal(8, phone.Items("WeekList", "Ora").Length);
 
             phone.Run("back");
             phone.Run("tap TomorrowGridDay1");

@@ -15,6 +15,7 @@ namespace WelvaLio.Tests
         [InlineData("ov", "pioggia.jpg")]
         [InlineData("nb", "nebbia.jpg")]
         [InlineData("night_cl", "sereno_notte.jpg")]
+        [InlineData("night_n", "nebbia_notte.jpg")]
         [InlineData("night_ov_sn.png", "neve_notte.jpg")]
         public void HourBackgroundFollowsTheSkyCode(string code, string background)
         {

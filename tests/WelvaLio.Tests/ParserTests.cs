@@ -106,5 +106,14 @@ namespace WelvaLio.Tests
             Assert.Equal("sereno.jpg", hour.Background);
             Assert.Equal("15°C", hour.Temperatura);
         }
+
+        [Theory]
+        [InlineData("<previsioni></previsioni>")]
+        [InlineData("[]")]
+        [InlineData("null")]
+        public void HourParserGivesAnEmptyHourForAnAnswerWithoutHours(string answer)
+        {
+            Assert.Null(new PrevisioneOraXmlParser().Parse(answer).Ora);
+        }
     }
 }

@@ -194,15 +194,15 @@ namespace WelvaLio.Model
                     {
                         background = "neve.jpg";
                     }
-                    if (codStatoCielo.CompareTo("n") == 0 )
+                    if (codStatoCielo.Replace("night_", string.Empty).CompareTo("n") == 0 )
                     {
                         background = "nebbia.jpg";
                     }
-                    if (codStatoCielo.CompareTo("nb") == 0)
+                    if (codStatoCielo.Replace("night_", string.Empty).CompareTo("nb") == 0)
                     {
                         background = "nebbia.jpg";
                     }
-                    if (codStatoCielo.CompareTo("nf") == 0)
+                    if (codStatoCielo.Replace("night_", string.Empty).CompareTo("nf") == 0)
                     {
                         background = "nebbia.jpg";
                     }
@@ -264,10 +264,11 @@ namespace WelvaLio.Model
                     }
                     if (codStatoCielo.Contains("night"))
                     {
-                        background = background.Replace(".jpg", "_notte.jpg");
+                        background = background?.Replace(".jpg", "_notte.jpg");
                     }
 
                     NotifyPropertyChanged("CodStatoCielo");
+                    NotifyPropertyChanged("Background");
                 }
             }
         }

@@ -69,7 +69,7 @@ namespace WelvaLio.Service
                 oPrevisioneOraModel = JsonConvert.DeserializeObject<List<PrevisioneOraModel>>(xmlSerialized);
             }
 
-            return oPrevisioneOraModel[0];
+            return oPrevisioneOraModel != null && oPrevisioneOraModel.Count > 0 ? oPrevisioneOraModel[0] : new PrevisioneOraModel();
         }
     }
 }

@@ -237,9 +237,9 @@ namespace WelvaLio.ViewModel
                     }
                 }
 
-                previsione = previsione3h;
-                previsioniMode = true;
-                day = NgString.toTitleCase(NgDate.TimeStampToDayNameNumber(previsione[0].Epoch));
+                Previsione = previsione3h;
+                PrevisioniMode = true;
+                Day = previsione.Count > 0 ? NgString.toTitleCase(NgDate.TimeStampToDayNameNumber(previsione[0].Epoch)) : string.Empty;
 
             }
             catch (System.Threading.Tasks.TaskCanceledException)
@@ -305,6 +305,7 @@ namespace WelvaLio.ViewModel
                         background = "nebbia_notte.jpg";
                     }
                 }
+                NotifyPropertyChanged("Background");
             }
 
             if (App.SharedPreference.HasKey("sender"))
