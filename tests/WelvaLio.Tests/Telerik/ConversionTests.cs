@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using Telerik.XamarinForms.Common;
 using Telerik.XamarinForms.Common.Android;
@@ -44,7 +45,7 @@ namespace WelvaLio.Tests.Telerik
             { true, typeof(Java.Lang.Boolean), true },
             { (sbyte)-3, typeof(Java.Lang.Byte), (sbyte)-3 },
             { (byte)200, typeof(Java.Lang.Integer), 200 },
-            { (short)-7, typeof(Java.Lang.Integer), -7 },
+            { (short)-7, typeof(Java.Lang.Short), (short)-7 },
             { (ushort)65000, typeof(Java.Lang.Integer), 65000 },
             { 42, typeof(Java.Lang.Integer), 42 },
             { 4000000000u, typeof(Java.Lang.Long), 4000000000L },
@@ -68,11 +69,11 @@ namespace WelvaLio.Tests.Telerik
         [Theory]
         [InlineData(typeof(string), typeof(Java.Lang.String))]
         [InlineData(typeof(bool), typeof(Java.Lang.Boolean))]
-        [InlineData(typeof(byte), typeof(Java.Lang.Byte))]
+        [InlineData(typeof(byte), typeof(Java.Lang.Integer))]
         [InlineData(typeof(int), typeof(Java.Lang.Integer))]
         [InlineData(typeof(short), typeof(Java.Lang.Short))]
-        [InlineData(typeof(ushort), typeof(Java.Lang.Short))]
-        [InlineData(typeof(uint), typeof(Java.Lang.Integer))]
+        [InlineData(typeof(ushort), typeof(Java.Lang.Integer))]
+        [InlineData(typeof(uint), typeof(Java.Lang.Long))]
         [InlineData(typeof(long), typeof(Java.Lang.Long))]
         [InlineData(typeof(double), typeof(Java.Lang.Double))]
         [InlineData(typeof(float), typeof(Java.Lang.Float))]
@@ -85,6 +86,22 @@ namespace WelvaLio.Tests.Telerik
         public void TypesMapToJavaTypes(Type type, Type javaType)
         {
             Assert.Equal(javaType, type.ToNativeType());
+        }
+
+        [Fact]
+        public void DecimalsTravelWhateverTheCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("it-IT");
+            try
+            {
+                Assert.Equal(12.75m, 12.75m.ToJavaObject().ToObject());
+                Assert.Equal(1200m, new Java.Math.BigDecimal("1.2E+3").ToObject());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

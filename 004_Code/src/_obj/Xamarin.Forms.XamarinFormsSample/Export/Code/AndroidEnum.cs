@@ -41,6 +41,11 @@ namespace Telerik.XamarinForms.Common.Android
 			return other != null && other.EnumType == this.enumType && other.MemberName == this.memberName;
 		}
 
+		public override int GetHashCode()
+		{
+			return this.enumType.GetHashCode() ^ this.memberName.GetHashCode();
+		}
+
 		readonly Type enumType;
 		readonly string memberName;
 	}

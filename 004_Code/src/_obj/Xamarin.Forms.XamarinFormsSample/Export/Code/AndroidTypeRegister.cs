@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using Com.Telerik.Android.Common;
 using Java.Util;
@@ -49,7 +50,7 @@ namespace Telerik.XamarinForms.Common.Android
 				return (string)value;
 
 			if (value is Java.Math.BigDecimal)
-				return Decimal.Parse(((Java.Math.BigDecimal)value).ToString());
+				return Decimal.Parse(((Java.Math.BigDecimal)value).ToString(), NumberStyles.Float, CultureInfo.InvariantCulture);
 
 			if (value is Java.Lang.Boolean)
 				return ((Java.Lang.Boolean)value).BooleanValue();
@@ -102,7 +103,7 @@ namespace Telerik.XamarinForms.Common.Android
 				return (int)value;
 
 			if (value is short)
-				return (int)(short)value;
+				return (short)value;
 
 			if (value is ushort)
 				return (int)(ushort)value;
@@ -126,7 +127,7 @@ namespace Telerik.XamarinForms.Common.Android
 				return ((DateTime)value).ToJavaCalendar();
 
 			if (value is decimal)
-				return new BigDecimal(value.ToString());
+				return new BigDecimal(((decimal)value).ToString(CultureInfo.InvariantCulture));
 
 			return null;
 		}
@@ -142,20 +143,20 @@ namespace Telerik.XamarinForms.Common.Android
 			if (type == typeof(bool))
 				return typeof(Java.Lang.Boolean);
 
-			if (type == typeof(sbyte) || type == typeof(byte))
+			if (type == typeof(sbyte))
 				return typeof(Java.Lang.Byte);
 
-			if (type == typeof(int))
+			if (type == typeof(int) || type == typeof(byte))
 				return typeof(Java.Lang.Integer);
 
 			if (type == typeof(short))
 				return typeof(Java.Lang.Short);
 
 			if (type == typeof(ushort))
-				return typeof(Java.Lang.Short);
+				return typeof(Java.Lang.Integer);
 
 			if (type == typeof(uint))
-				return typeof(Java.Lang.Integer);
+				return typeof(Java.Lang.Long);
 
 			if (type == typeof(long))
 				return typeof(Java.Lang.Long);

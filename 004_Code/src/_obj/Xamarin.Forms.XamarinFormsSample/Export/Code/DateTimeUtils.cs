@@ -30,6 +30,7 @@ namespace Telerik.XamarinForms.Common.Android
 			var calendar = Calendar.Instance;
 
 			calendar.Set (date.Year, date.Month - 1, date.Day, date.Hour, date.Minute, date.Second); //In C# is 1-12, with natives is 0-11
+			calendar.TimeInMillis += date.Millisecond - calendar.Get(Calendar.Millisecond); //the instance's own milliseconds give way to the date's
 
 			return calendar;
 		}

@@ -1,25 +1,25 @@
 using System;
-using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Com.Telerik.Android.Common;
 namespace Telerik.XamarinForms.Common.Android
 {
 	public class TypeConverterBase<T, S> : ITypeConverter, Telerik.XamarinForms.Common.ITypeConverter<Java.Lang.Object> where S:ConvertibleObject<T>
 	{
-		readonly Dictionary<T, WeakReference> registered = new Dictionary<T, WeakReference>();
+		readonly ConditionalWeakTable<object, WeakReference> registered = new ConditionalWeakTable<object, WeakReference>();
 
 		public Java.Lang.Object Convert (object obj)
 		{
 			T nativeObject = (T)obj;
 
-			if (registered.ContainsKey(nativeObject))
+			if (registered.TryGetValue(nativeObject, out WeakReference reference))
 			{ 
-				var existing = (S)registered[nativeObject].Target;
+				var existing = (S)reference.Target;
 				if (existing != null)
 					return existing;
 			}
 
 			var converted = (S)Activator.CreateInstance (typeof(S), nativeObject);
-			registered[nativeObject] = new WeakReference(converted);
+			registered.AddOrUpdate(nativeObject, new WeakReference(converted));
 
 			return converted;
 		}
