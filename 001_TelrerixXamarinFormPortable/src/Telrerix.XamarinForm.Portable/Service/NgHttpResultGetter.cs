@@ -16,8 +16,10 @@ namespace Telrerix.XamarinForm.Portable.Service
 
         private async Task<string> GetHttpContent(string url)
         {
-            HttpClient client = new HttpClient(new NativeMessageHandler());
-            return await client.GetStringAsync(url);
+            using (HttpClient client = new HttpClient(new NativeMessageHandler()))
+            {
+                return await client.GetStringAsync(url);
+            }
         }
         #endregion
     }
