@@ -237,7 +237,7 @@ namespace WelvaLio.ViewModel
                     }
                 }
 
-                Previsione = previsione3h;
+                previsione = previsione3h;
                 PrevisioniMode = true;
                 Day = previsione.Count > 0 ? NgString.toTitleCase(NgDate.TimeStampToDayNameNumber(previsione[0].Epoch)) : string.Empty;
 
