@@ -1,4 +1,4 @@
-namespace WelvaLio.model
+namespace WelvaLio.Model
 {
     public class PrevisioneSettimanaModel
     {

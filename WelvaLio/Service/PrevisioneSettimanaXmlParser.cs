@@ -1,6 +1,5 @@
 using Ng.Util;
 using WelvaLio.Model;
-using WelvaLio.model;
 using System;
 using System.Collections.Generic;
 using System.Xml;

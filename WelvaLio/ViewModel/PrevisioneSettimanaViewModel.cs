@@ -1,6 +1,6 @@
 using Ng.Util;
 using Telrerix.XamarinForm.Portable.Service;
-using WelvaLio.model;
+using WelvaLio.Model;
 using WelvaLio.Service;
 using System.Collections.Generic;
 using System.Threading.Tasks;
