@@ -58,10 +58,10 @@ namespace Telerik.XamarinForms.Common.Android
 
 		public static global::Android.Graphics.DashPathEffect ToDashPathEffect(this double[] array)
 		{
-			var array2 = array.ToFloatArray();
-			if (array2 == null)
+			var intervals = array.ToFloatArray();
+			if (intervals == null)
 				return null;
-			return new global::Android.Graphics.DashPathEffect(array2, 0.0f);
+			return new global::Android.Graphics.DashPathEffect(intervals, 0.0f);
 		}
 
 		public static Single[] ToFloatArray(this double[] array)

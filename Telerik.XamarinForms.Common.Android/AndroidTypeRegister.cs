@@ -42,8 +42,7 @@ namespace Telerik.XamarinForms.Common.Android
 			if (value is AndroidEnum)
 			{
 				var enumValue = value as AndroidEnum;
-				var returnValue = System.Enum.Parse(enumValue.EnumType, enumValue.MemberName);
-				return returnValue; 
+				return System.Enum.Parse(enumValue.EnumType, enumValue.MemberName);
 			}
 
 			if (value is Java.Lang.ICharSequence)

@@ -19,10 +19,9 @@ namespace Telerik.XamarinForms.Common.Android
 		{
 			AndroidTypeRegister.Init ();
 
-			var currentAssemblyGetter = typeof(Device).GetRuntimeMethods().Where(c => c.Name == "GetAssemblies");
-			var currentAssemblyGetter2 = currentAssemblyGetter.First();
+			var currentAssemblyGetter = typeof(Device).GetRuntimeMethods().Where(c => c.Name == "GetAssemblies").First();
 
-			var listOfAssemblies = currentAssemblyGetter2.Invoke(null, null) as System.Reflection.Assembly[];
+			var listOfAssemblies = currentAssemblyGetter.Invoke(null, null) as System.Reflection.Assembly[];
 
 			foreach(var a in listOfAssemblies)
 			{ 
