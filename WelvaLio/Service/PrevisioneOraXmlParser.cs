@@ -12,7 +12,7 @@ namespace WelvaLio.Service
     {
         public PrevisioneOraModel Parse(string xmlSerialized)
         {
-            List<PrevisioneOraModel> oPrevisioneOraModel = new List<PrevisioneOraModel>();
+            List<PrevisioneOraModel> oListPrevisioneOraModel = new List<PrevisioneOraModel>();
 
             try
             {
@@ -56,7 +56,7 @@ namespace WelvaLio.Service
                         model.RafficaMaxVento = item.Element("rafficaMaxVento").Value.Replace("max ", "");
                         model.Visibilita = item.Element("visibilita").Value;
 
-                        oPrevisioneOraModel.Add(model);
+                        oListPrevisioneOraModel.Add(model);
                     }
                     catch (XmlException)
                     {
@@ -66,10 +66,10 @@ namespace WelvaLio.Service
             }
             catch (XmlException)
             {
-                oPrevisioneOraModel = JsonConvert.DeserializeObject<List<PrevisioneOraModel>>(xmlSerialized);
+                oListPrevisioneOraModel = JsonConvert.DeserializeObject<List<PrevisioneOraModel>>(xmlSerialized);
             }
 
-            return oPrevisioneOraModel != null && oPrevisioneOraModel.Count > 0 ? oPrevisioneOraModel[0] : new PrevisioneOraModel();
+            return oListPrevisioneOraModel != null && oListPrevisioneOraModel.Count > 0 ? oListPrevisioneOraModel[0] : new PrevisioneOraModel();
         }
     }
 }

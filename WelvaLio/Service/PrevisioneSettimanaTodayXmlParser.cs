@@ -10,41 +10,39 @@ namespace WelvaLio.Service
     {
         public PrevisioneSettimanaTodayModel Parse(string xmlSerialized)
         {
-            PrevisioneSettimanaTodayModel oPrevisioneSettimanaModel = new PrevisioneSettimanaTodayModel();
+            PrevisioneSettimanaTodayModel oPrevisioneSettimanaTodayModel = new PrevisioneSettimanaTodayModel();
 
             try
             {
-                string k = "citta";
-
-                foreach (var item in XDocument.Parse(xmlSerialized).Descendants(k))
+                foreach (var item in XDocument.Parse(xmlSerialized).Descendants("citta"))
                 {
-                    oPrevisioneSettimanaModel.Tmax = item.Element("Tmax").Value + "°";
-                    oPrevisioneSettimanaModel.Tmin = item.Element("Tmin").Value + "°";
-                    oPrevisioneSettimanaModel.StatoCielo = item.Element("stato_cielo").Value;
-                    oPrevisioneSettimanaModel.CodStatoCielo = item.Element("codStatoCielo").Value.Replace(" ", "_").ToLower();
-                    oPrevisioneSettimanaModel.Gn = item.Element("GN").Value;
+                    oPrevisioneSettimanaTodayModel.Tmax = item.Element("Tmax").Value + "°";
+                    oPrevisioneSettimanaTodayModel.Tmin = item.Element("Tmin").Value + "°";
+                    oPrevisioneSettimanaTodayModel.StatoCielo = item.Element("stato_cielo").Value;
+                    oPrevisioneSettimanaTodayModel.CodStatoCielo = item.Element("codStatoCielo").Value.Replace(" ", "_").ToLower();
+                    oPrevisioneSettimanaTodayModel.Gn = item.Element("GN").Value;
                     if (item.Element("GN").Value.CompareTo("1") == 0)
                     {
-                        oPrevisioneSettimanaModel.CodStatoCielo = "night_" + oPrevisioneSettimanaModel.CodStatoCielo;
+                        oPrevisioneSettimanaTodayModel.CodStatoCielo = "night_" + oPrevisioneSettimanaTodayModel.CodStatoCielo;
                     }
-                    oPrevisioneSettimanaModel.Location = App.SharedPreference.Read("city_selected");
-                    oPrevisioneSettimanaModel.FenomenoParticolareToday = item.Element("fenomeno_particolare").Value;
-                    if (oPrevisioneSettimanaModel.FenomenoParticolareToday.CompareTo(string.Empty) != 0)
+                    oPrevisioneSettimanaTodayModel.Location = App.SharedPreference.Read("city_selected");
+                    oPrevisioneSettimanaTodayModel.FenomenoParticolareToday = item.Element("fenomeno_particolare").Value;
+                    if (oPrevisioneSettimanaTodayModel.FenomenoParticolareToday.CompareTo(string.Empty) != 0)
                     {
-                        oPrevisioneSettimanaModel.FenomenoParticolareTodayVisibility = true;
+                        oPrevisioneSettimanaTodayModel.FenomenoParticolareTodayVisibility = true;
                     }
                     else
                     {
-                        oPrevisioneSettimanaModel.FenomenoParticolareTodayVisibility = false;
+                        oPrevisioneSettimanaTodayModel.FenomenoParticolareTodayVisibility = false;
                     }
-                    oPrevisioneSettimanaModel.Epoch = NgString.toTitleCase(NgDate.TimeStampToDayNameNumber(item.Element("epoch").Value));
+                    oPrevisioneSettimanaTodayModel.Epoch = NgString.toTitleCase(NgDate.TimeStampToDayNameNumber(item.Element("epoch").Value));
                 }
             }
             catch (XmlException)
             {
 
             }
-            return oPrevisioneSettimanaModel;
+            return oPrevisioneSettimanaTodayModel;
         }
     }
 }

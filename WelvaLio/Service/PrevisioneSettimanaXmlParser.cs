@@ -15,11 +15,10 @@ namespace WelvaLio.Service
 
             try
             {
-                string v = "previsione";
                 XDocument doc = XDocument.Parse(xmlSerialized);
 
                 int i = 1;
-                foreach (var item in doc.Descendants(v))
+                foreach (var item in doc.Descendants("previsione"))
                 {
                     PrevisioneSettimanaModel oPrevisioneSettimanaModel = new PrevisioneSettimanaModel();
 

@@ -14,8 +14,8 @@ namespace WelvaLio.View
             YAxis.Interval = 5;
             columns.Color = Color.FromHex("#c76e6e");
             columns.StrokeColor = Color.FromHex("#9d3939");
-            var xChartTrackballBehavior1 = new ChartTrackballBehavior {ShowLabel = true, ShowLine = true};
-            sfRainChart.ChartBehaviors.Add(xChartTrackballBehavior1);
+            var chartTrackballBehavior = new ChartTrackballBehavior {ShowLabel = true, ShowLine = true};
+            sfRainChart.ChartBehaviors.Add(chartTrackballBehavior);
             var chartZoomPanBehavior = new ChartZoomPanBehavior
             {
                 SelectionRectStrokeWidth = 10,

@@ -11,11 +11,11 @@ namespace WelvaLio.View
             InitializeComponent();
 
             BindingContext = App.PrevisioneGraphViewModel;
-            var cliente = this.FindByName<SfChart>("Temperature");
+            var chart = this.FindByName<SfChart>("Temperature");
 
 
             this.YAxis.Title.Text = "Temperatura °C";
-            this.YAxis.Interval = (float?)5;
+            this.YAxis.Interval = 5;
 
 
             var temperatureGraph = this.FindByName<AreaSeries>("area");
@@ -34,7 +34,7 @@ namespace WelvaLio.View
                 ShowLabel = true,
                 ShowLine = true,
             };
-            cliente.ChartBehaviors.Add(tr);
+            chart.ChartBehaviors.Add(tr);
 
           
             ChartZoomPanBehavior zoomPanBehavior = new ChartZoomPanBehavior()
@@ -45,7 +45,7 @@ namespace WelvaLio.View
                 ZoomMode = ZoomMode.XY,
             };
 
-            cliente.ChartBehaviors.Add(zoomPanBehavior);
+            chart.ChartBehaviors.Add(zoomPanBehavior);
         }
     }
 }

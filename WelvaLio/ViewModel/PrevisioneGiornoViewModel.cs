@@ -191,7 +191,7 @@ namespace WelvaLio.ViewModel
            
             BackCommand = new Command(DayGoToWeekPressed);
             GraphCommand = new Command(DayGoToGraphPressed);
-            H3H1Command = new Command(H3H1GraphPressed);
+            H3H1Command = new Command(H3H1Pressed);
         }
 
         private void DayGoToWeekPressed() {
@@ -209,7 +209,7 @@ namespace WelvaLio.ViewModel
             await App.PrevisioneGraphViewModel.LoadData();            
         }
 
-        private void H3H1GraphPressed() {
+        private void H3H1Pressed() {
             if (PrevisioniMode)
             {
                 PrevisioniMode = false;

@@ -20,8 +20,7 @@ namespace WelvaLio.ViewModel
 
         async private Task LoadDataHelper()
         {
-            var p = await new TGetter<PrevisioneSettimanaTodayModel>(new NgHttpResultGetter(), new PrevisioneSettimanaTodayXmlParser()).Get("http://www.forecast-service.example/XML/getPrevisioneNextHour.php?citta=" + App.SharedPreference.Read("city_selected"));
-            Previsione = p;
+            Previsione = await new TGetter<PrevisioneSettimanaTodayModel>(new NgHttpResultGetter(), new PrevisioneSettimanaTodayXmlParser()).Get("http://www.forecast-service.example/XML/getPrevisioneNextHour.php?citta=" + App.SharedPreference.Read("city_selected"));
             GC.Collect();
         }
 
